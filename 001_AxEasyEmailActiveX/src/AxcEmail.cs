@@ -881,7 +881,7 @@ namespace AxEasy_Email_ActiveX
             {
                 throw new InvalidActiveXStateException("get_POP3Host", ActiveXInvokeKind.MethodInvoke);
             }
-            return this.ocx.POP3Host;
+            return this.ocx.get_POP3Host();
         }
 
         /// <summary>
@@ -893,7 +893,7 @@ namespace AxEasy_Email_ActiveX
             {
                 throw new InvalidActiveXStateException("get_SMTPHost", ActiveXInvokeKind.MethodInvoke);
             }
-            return this.ocx.SMTPHost;
+            return this.ocx.get_SMTPHost();
         }
 
         public virtual bool Connect()

@@ -105,6 +105,18 @@ namespace Easy_Email_ActiveX
     [ComVisible(false)]
     public delegate void __cEmail_ProgressEventHandler([In, Out] ref int PercentComplete);
 
+    /// <summary>
+    /// Event view of the __cEmail source interface; __cEmail_EventProvider connects its handlers.
+    /// </summary>
+    [ComEventInterface(typeof(__cEmail), typeof(__cEmail_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface __cEmail_Event
+    {
+        event __cEmail_SendSuccesfulEventHandler SendSuccesful;
+        event __cEmail_SendFailedEventHandler SendFailed;
+        event __cEmail_StatusEventHandler Status;
+        event __cEmail_ProgressEventHandler Progress;
+    }
+
     internal sealed partial class __cEmail_EventProvider : __cEmail_Event, IDisposable
     {
         private ArrayList m_aEventSinkHelpers;
@@ -127,6 +139,34 @@ namespace Easy_Email_ActiveX
         {
             this.ReleaseEventSinks();
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Unadvises every helper and releases the connection point, under the accessors' lock.
+        /// </summary>
+        private void ReleaseEventSinks()
+        {
+            Monitor.Enter(this);
+            try
+            {
+                if (this.m_aEventSinkHelpers != null)
+                {
+                    foreach (__cEmail_SinkHelper helper in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                }
+                if ((this.m_ConnectionPoint != null) && Marshal.IsComObject(this.m_ConnectionPoint))
+                {
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                }
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
         }
 
         /// <summary>
@@ -470,6 +510,54 @@ namespace Easy_Email_ActiveX
     [Guid("A79860ED-06A7-4A7E-A3DC-D006678B9E29"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface _cEmail
     {
+        [DispId(0x68030000)]
+        string Username
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030000)]
+            [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030000)]
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        [DispId(0x68030001)]
+        bool UsePopAuthentication
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030001)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030001)]
+            [param: In] set;
+        }
+        [DispId(0x68030002)]
+        bool UseAuthentication
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030002)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030002)]
+            [param: In] set;
+        }
+        [DispId(0x68030003)]
+        string Subject
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030003)]
+            [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030003)]
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        [DispId(0x68030004)]
+        int SMTPPort
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030004)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030004)]
+            [param: In] set;
+        }
+        [DispId(0x68030005)]
+        VALIDATE_HOST_METHOD SMTPHostValidation
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030005)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030005)]
+            [param: In] set;
+        }
         /// <summary>
         /// The get and set accessors share DispId 0x68030007, as a property get/put pair does.
         /// </summary>
@@ -490,6 +578,182 @@ namespace Easy_Email_ActiveX
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(0x68030006), SpecialName]
         void set_SMTPHost([In, Out, MarshalAs(UnmanagedType.BStr)] ref string p0);
+        [DispId(0x68030008)]
+        string ReplyToAddress
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030008)]
+            [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030008)]
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        [DispId(0x68030009)]
+        string RecipientDisplayName
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030009)]
+            [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030009)]
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        [DispId(0x6803000a)]
+        string Recipient
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803000a)]
+            [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803000a)]
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        [DispId(0x6803000b)]
+        bool Receipt
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803000b)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803000b)]
+            [param: In] set;
+        }
+        [DispId(0x6803000c)]
+        MAIL_PRIORITY Priority
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803000c)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803000c)]
+            [param: In] set;
+        }
+        [DispId(0x6803000d)]
+        bool PersistentSettings
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803000d)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803000d)]
+            [param: In] set;
+        }
+        [DispId(0x6803000e)]
+        string Password
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803000e)]
+            [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803000e)]
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        [DispId(0x6803000f)]
+        int MessageTimeout
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803000f)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803000f)]
+            [param: In] set;
+        }
+        [DispId(0x68030010)]
+        string Message
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030010)]
+            [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030010)]
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        [DispId(0x68030011)]
+        string FromDisplayName
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030011)]
+            [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030011)]
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        [DispId(0x68030012)]
+        string from
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030012)]
+            [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030012)]
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        [DispId(0x68030013)]
+        ENCODE_METHOD EncodeType
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030013)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030013)]
+            [param: In] set;
+        }
+        [DispId(0x68030014)]
+        VALIDATE_METHOD EmailAddressValidation
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030014)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030014)]
+            [param: In] set;
+        }
+        [DispId(0x68030015)]
+        string Delimiter
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030015)]
+            [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030015)]
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        [DispId(0x68030016)]
+        string ContentBase
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030016)]
+            [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030016)]
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        [DispId(0x68030017)]
+        int ConnectTimeout
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030017)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030017)]
+            [param: In] set;
+        }
+        [DispId(0x68030018)]
+        int ConnectRetry
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030018)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030018)]
+            [param: In] set;
+        }
+        [DispId(0x68030019)]
+        string CcRecipient
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030019)]
+            [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x68030019)]
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        [DispId(0x6803001a)]
+        string CcDisplayName
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803001a)]
+            [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803001a)]
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        [DispId(0x6803001b)]
+        string BccRecipient
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803001b)]
+            [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803001b)]
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        [DispId(0x6803001c)]
+        string Attachment
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803001c)]
+            [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803001c)]
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        [DispId(0x6803001d)]
+        bool AsHTML
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803001d)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6803001d)]
+            [param: In] set;
+        }
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(0x60030021)]
         bool Connect();
