@@ -475,7 +475,9 @@ namespace Easy_Email_ActiveX
                     Content = new MimeContent(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(file))),
                     ContentDisposition = new ContentDisposition(ContentDisposition.Attachment),
                     ContentTransferEncoding = this.EncodeType == ENCODE_METHOD.UU_ENCODE ? ContentEncoding.UUEncode : ContentEncoding.Base64,
-                    FileName = System.IO.Path.GetFileName(file)
+                    FileName = System.IO.Path.GetFileName(file),
+                    // Each part carries its own Content-ID; some readers (netDumbster on Mono) need one.
+                    ContentId = MimeKit.Utils.MimeUtils.GenerateMessageId()
                 });
             }
             message.Body = body.ToMessageBody();

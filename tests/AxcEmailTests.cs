@@ -11,16 +11,6 @@ namespace EasyEmail.Tests
 {
     public class AxcEmailTests
     {
-        /// <summary>
-        /// An AxcEmail as a program uses it: created, then its handle created.
-        /// </summary>
-        internal static AxcEmail Hosted()
-        {
-            AxcEmail control = new AxcEmail();
-            control.CreateControl();
-            return control;
-        }
-
         [Fact]
         public void MembersThrowNamingThemselvesBeforeTheControlExists()
         {
@@ -35,7 +25,7 @@ namespace EasyEmail.Tests
         [Fact]
         public void InitRefusesEveryKeyAndTheControlStillAnswers()
         {
-            using (AxcEmail control = Hosted())
+            using (AxcEmail control = Support.Hosted())
             {
                 foreach (string given in new[] { "Trial Mode.", "", "0123-4567-89AB" })
                 {
@@ -55,14 +45,13 @@ namespace EasyEmail.Tests
             string key = "";
             try
             {
-                using (AxcEmail first = Hosted())
+                using (AxcEmail first = Support.Hosted())
                 {
-                    ((_cEmail) first.GetOcx()).set_SMTPHost(ref key);
+                    Support.SetSmtpHost(first, "");
                     first.from = "not@saved.example";
                     first.DeInit();
                     Assert.Equal("", Interaction.GetSetting("Easy_Email_ActiveX", "Settings", "from", ""));
-                    string host = "smtp.example.org";
-                    ((_cEmail) first.GetOcx()).set_SMTPHost(ref host);
+                    Support.SetSmtpHost(first, "smtp.example.org");
                     first.SMTPPort = 2525;
                     first.Username = "user";
                     first.Password = "secret";
@@ -71,7 +60,7 @@ namespace EasyEmail.Tests
                     first.PersistentSettings = true;
                     first.DeInit();
                 }
-                using (AxcEmail second = Hosted())
+                using (AxcEmail second = Support.Hosted())
                 {
                     Assert.False(second.PersistentSettings);
                     second.Init(ref key);
@@ -86,13 +75,7 @@ namespace EasyEmail.Tests
             }
             finally
             {
-                try
-                {
-                    Interaction.DeleteSetting("Easy_Email_ActiveX");
-                }
-                catch (ArgumentException)
-                {
-                }
+                Support.DeleteSettings();
             }
         }
     }

@@ -1020,11 +1020,40 @@ namespace EMAIL_ACTIVEX_SAMPLE
 			result = null;
 		}
 
+		private void cmdRemove_Click(object eventSender, System.EventArgs eventArgs)
+		{
+			if (lstAttachments.SelectedIndex != -1)
+			{
+				lstAttachments.Items.RemoveAt(lstAttachments.SelectedIndex);
+			}
+		}
+
 		private void cmdSendMail_Click(object eventSender, System.EventArgs eventArgs)
 		{
 			// Sending goes only through SendEMail; the result arrives later through the
 			// SendSuccesful or SendFailed event, not as a return value.
 			SendEMail();
+		}
+
+		private void SendEMail()
+		{
+			// The control offers the hosts only through its set_ methods, which take them by ref.
+			string host = txtHost.Text;
+			string[] files = new string[lstAttachments.Items.Count];
+			lstAttachments.Items.CopyTo(files, 0);
+			cEmail1.from = txtFromEMail.Text;
+			cEmail1.Recipient = txtTo.Text;
+			cEmail1.BccRecipient = txtBcc.Text;
+			cEmail1.Subject = txtSubject.Text;
+			cEmail1.Username = txtUserName.Text;
+			cEmail1.Password = txtPassword.Text;
+			cEmail1.UseAuthentication = true;
+			cEmail1.SMTPPort = Conversions.ToInteger(txtPort.Text);
+			cEmail1.Message = rtfMail.Text;
+			cEmail1.Attachment = Strings.Join(files, cEmail1.Delimiter);
+			((Easy_Email_ActiveX._cEmail)cEmail1.GetOcx()).set_SMTPHost(ref host);
+			((Easy_Email_ActiveX._cEmail)cEmail1.GetOcx()).set_POP3Host(ref host);
+			cEmail1.send();
 		}
 
 		private void frmMain_Load(object eventSender, System.EventArgs eventArgs)
