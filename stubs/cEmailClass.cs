@@ -369,7 +369,8 @@ namespace Easy_Email_ActiveX
 
         private IEnumerable<string> Split(string list)
         {
-            return list.Split(new string[] { this.Delimiter }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).Where(s => s != "");
+            // A null string reads as an empty one, as a null BSTR does.
+            return (list ?? "").Split(new string[] { this.Delimiter }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).Where(s => s != "");
         }
 
         /// <summary>
@@ -444,7 +445,7 @@ namespace Easy_Email_ActiveX
             message.Cc.AddRange(this.Split(this.CcRecipient).Select(a => new MailboxAddress(this.CcDisplayName, a)));
             message.Bcc.AddRange(this.Split(this.BccRecipient).Select(a => new MailboxAddress("", a)));
             message.Subject = this.Subject;
-            if (this.ReplyToAddress != "")
+            if (!string.IsNullOrEmpty(this.ReplyToAddress))
             {
                 message.ReplyTo.Add(MailboxAddress.Parse(this.ReplyToAddress));
             }
@@ -453,7 +454,7 @@ namespace Easy_Email_ActiveX
                 message.Headers[HeaderId.DispositionNotificationTo] = this.from;
             }
             message.Headers["X-Priority"] = ((int) this.Priority).ToString();
-            if (this.ContentBase != "")
+            if (!string.IsNullOrEmpty(this.ContentBase))
             {
                 message.Headers[HeaderId.ContentBase] = this.ContentBase;
             }

@@ -114,6 +114,7 @@ namespace EasyEmail.Tests
 
                 form.txtTo.Text = "";
                 form.txtBcc.Text = "";
+                form.lstAttachments.Items.Clear();
                 using (DialogAnswerer answerer = new DialogAnswerer())
                 {
                     form.cmdSendMail.PerformClick();
