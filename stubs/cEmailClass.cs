@@ -181,6 +181,10 @@ namespace Easy_Email_ActiveX
                 this.RaiseProgress(60);
                 smtp.Timeout = this.MessageTimeout * 1000;
                 smtp.Send(message);
+                if (smtp != this.client)
+                {
+                    smtp.Disconnect(true);
+                }
                 this.RaiseStatus("Message sent");
                 this.RaiseProgress(100);
                 this.RaiseSendSuccesful();
