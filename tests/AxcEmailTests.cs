@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using AxEasy_Email_ActiveX;
 using Easy_Email_ActiveX;
 using Microsoft.VisualBasic;
@@ -52,6 +51,8 @@ namespace EasyEmail.Tests
                     first.DeInit();
                     Assert.Equal("", Interaction.GetSetting("Easy_Email_ActiveX", "Settings", "from", ""));
                     Support.SetSmtpHost(first, "smtp.example.org");
+                    string pop3 = "pop.example.org";
+                    ((_cEmail) first.GetOcx()).set_POP3Host(ref pop3);
                     first.SMTPPort = 2525;
                     first.Username = "user";
                     first.Password = "secret";
@@ -65,6 +66,7 @@ namespace EasyEmail.Tests
                     Assert.False(second.PersistentSettings);
                     second.Init(ref key);
                     Assert.Equal("smtp.example.org", second.get_SMTPHost());
+                    Assert.Equal("pop.example.org", second.get_POP3Host());
                     Assert.Equal(2525, second.SMTPPort);
                     Assert.Equal("user", second.Username);
                     Assert.Equal("me@example.org", second.from);

@@ -87,10 +87,15 @@ namespace EasyEmail.Tests
             using (SimpleSmtpServer server = Support.SmtpServer())
             using (AxcEmail control = Compose(server.Configuration.Port))
             {
+                List<string> events = Record(control);
                 Assert.True(control.Connect());
+                Assert.True(control.Connect());
+                Assert.Single(events, e => e.StartsWith("status Connecting"));
+                control.shutdown();
+                Assert.True(control.Connect());
+                Assert.Equal(2, events.Count(e => e.StartsWith("status Connecting")));
                 control.Disconnect();
                 control.SMTPPort = Support.FreePort();
-                List<string> events = Record(control);
                 Assert.False(control.Connect());
                 Assert.StartsWith("status Connect failed: ", events.Last());
             }
