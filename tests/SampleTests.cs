@@ -66,7 +66,6 @@ namespace EasyEmail.Tests
             }
             using (new DialogAnswerer())
             {
-                form.CommonDialog1Open.FileName = "";
                 form.cmdAddFile.PerformClick();
             }
             Assert.Equal(new object[] { file }, form.lstAttachments.Items.Cast<object>());

@@ -1006,6 +1006,7 @@ namespace EMAIL_ACTIVEX_SAMPLE
 		private void cmdAddFile_Click(object eventSender, System.EventArgs eventArgs)
 		{
 			var result = CommonDialog1Open;
+			result.FileName = "";
 			result.ShowDialog();
 			if (Information.Err().Number == 0)
 			{
