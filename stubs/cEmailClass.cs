@@ -242,12 +242,10 @@ namespace Easy_Email_ActiveX
             try
             {
                 string server = Environment.GetEnvironmentVariable("DNS_SERVER");
-                LookupClient lookup = new LookupClient();
-                if (!string.IsNullOrEmpty(server))
-                {
-                    int colon = server.LastIndexOf(':');
-                    lookup = new LookupClient(Dns.GetHostAddresses(server.Substring(0, colon))[0], int.Parse(server.Substring(colon + 1)));
-                }
+                int colon = (server ?? "").LastIndexOf(':');
+                LookupClient lookup = string.IsNullOrEmpty(server)
+                    ? new LookupClient()
+                    : new LookupClient(Dns.GetHostAddresses(server.Substring(0, colon))[0], int.Parse(server.Substring(colon + 1)));
                 DnsClient.Protocol.MxRecord mx = lookup.Query(domain, QueryType.MX).Answers.MxRecords().OrderBy(r => r.Preference).FirstOrDefault();
                 return mx == null ? "" : mx.Exchange.Value.TrimEnd('.');
             }
