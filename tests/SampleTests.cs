@@ -59,7 +59,10 @@ namespace EasyEmail.Tests
         public void AddTakesTheChosenFileAndNotABlankOne()
         {
             frmMain form = Shown();
-            string file = Path.GetTempFileName();
+            // A folder of its own, so Mono's dialog does not open where an earlier run left it.
+            form.CommonDialog1Open.InitialDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            string file = Path.Combine(form.CommonDialog1Open.InitialDirectory, "report.csv");
+            File.WriteAllText(file, "");
             using (new DialogAnswerer(file))
             {
                 form.cmdAddFile.PerformClick();
