@@ -73,6 +73,7 @@ namespace EasyEmail.Tests
             }
             Assert.Equal(new object[] { file }, form.lstAttachments.Items.Cast<object>());
             form.Close();
+            Directory.Delete(Path.GetDirectoryName(file), true);
         }
 
         [Fact]
