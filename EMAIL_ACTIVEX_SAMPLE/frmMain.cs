@@ -1,7 +1,6 @@
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
@@ -33,29 +32,29 @@ namespace EMAIL_ACTIVEX_SAMPLE
 			{
 				// Handlers are taken from this form's methods, so the same delegates can both
 				// detach from the old control and attach to the new one.
-				AxEasy_Email_ActiveX.__cEmail_SendFailedEventHandler new__cEmail_SendFailedEventHandler = this.cEmail1_SendFailed;
-				AxEasy_Email_ActiveX.__cEmail_ProgressEventHandler new__cEmail_ProgressEventHandler = this.cEmail1_Progress;
-				AxEasy_Email_ActiveX.__cEmail_StatusEventHandler new__cEmail_StatusEventHandler = this.cEmail1_Status;
-				EventHandler eventHandler = this.cEmail1_SendSuccesful;
+				AxEasy_Email_ActiveX.__cEmail_SendFailedEventHandler sendFailedHandler = this.cEmail1_SendFailed;
+				AxEasy_Email_ActiveX.__cEmail_ProgressEventHandler progressHandler = this.cEmail1_Progress;
+				AxEasy_Email_ActiveX.__cEmail_StatusEventHandler statusHandler = this.cEmail1_Status;
+				EventHandler sendSuccesfulHandler = this.cEmail1_SendSuccesful;
 				// Unhook the previous control first; otherwise it keeps raising events into this
 				// form, and re-assigning the same control would deliver every event twice.
-				if ((_cEmail1 != null))
+				if (_cEmail1 != null)
 				{
-					_cEmail1.SendFailed -= new__cEmail_SendFailedEventHandler;
-					_cEmail1.Progress -= new__cEmail_ProgressEventHandler;
-					_cEmail1.Status -= new__cEmail_StatusEventHandler;
-					_cEmail1.SendSuccesful -= eventHandler;
+					_cEmail1.SendFailed -= sendFailedHandler;
+					_cEmail1.Progress -= progressHandler;
+					_cEmail1.Status -= statusHandler;
+					_cEmail1.SendSuccesful -= sendSuccesfulHandler;
 				}
 
 				// Assigning null only detaches; no handlers are attached until a non-null control
 				// is set.
 				_cEmail1 = value;
-				if ((_cEmail1 != null))
+				if (_cEmail1 != null)
 				{
-					_cEmail1.SendFailed += new__cEmail_SendFailedEventHandler;
-					_cEmail1.Progress += new__cEmail_ProgressEventHandler;
-					_cEmail1.Status += new__cEmail_StatusEventHandler;
-					_cEmail1.SendSuccesful += eventHandler;
+					_cEmail1.SendFailed += sendFailedHandler;
+					_cEmail1.Progress += progressHandler;
+					_cEmail1.Status += statusHandler;
+					_cEmail1.SendSuccesful += sendSuccesfulHandler;
 				}
 			}
 		}
@@ -960,8 +959,6 @@ namespace EMAIL_ACTIVEX_SAMPLE
 			}
 		}
 
-		private static List<WeakReference> __ENCList = new List<WeakReference>();
-
 		[DebuggerNonUserCode()]
 		public frmMain()
 		{
@@ -969,10 +966,6 @@ namespace EMAIL_ACTIVEX_SAMPLE
 			// mail control always pair with this form's lifetime.
 			this.Load += this.frmMain_Load;
 			this.FormClosed += this.frmMain_FormClosed;
-			// Weak references let forms in this static list still be collected. The lock guards
-			// the shared list when forms are built on several threads.
-			lock (__ENCList)
-				__ENCList.Add(new WeakReference(this));
 			//This call is required by the Windows Form Designer.
 			this.InitializeComponent();
 		}
@@ -1005,20 +998,17 @@ namespace EMAIL_ACTIVEX_SAMPLE
 
 		private void cmdAddFile_Click(object eventSender, System.EventArgs eventArgs)
 		{
-			var result = CommonDialog1Open;
-			result.FileName = "";
-			result.ShowDialog();
+			CommonDialog1Open.FileName = "";
+			CommonDialog1Open.ShowDialog();
 			if (Information.Err().Number == 0)
 			{
 				// Blank or whitespace-only names are not added. The same file can be added more
 				// than once, because nothing checks for duplicates.
-				if (Strings.Trim(result.FileName) != "")
+				if (Strings.Trim(CommonDialog1Open.FileName) != "")
 				{
-					lstAttachments.Items.Add(result.FileName);
+					lstAttachments.Items.Add(CommonDialog1Open.FileName);
 				}
 			}
-
-			result = null;
 		}
 
 		private void cmdRemove_Click(object eventSender, System.EventArgs eventArgs)
