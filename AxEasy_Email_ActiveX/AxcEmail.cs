@@ -744,13 +744,13 @@ namespace AxEasy_Email_ActiveX
         /// <summary>
         /// Full overload: the control's own by-ref signature, with no reflection involved.
         /// </summary>
-        public virtual string MXQuery(ref string iPDomain)
+        public virtual string MXQuery(ref string ipDomain)
         {
             if (this.ocx == null)
             {
                 throw new InvalidActiveXStateException("MXQuery", ActiveXInvokeKind.MethodInvoke);
             }
-            return this.ocx.MXQuery(ref iPDomain);
+            return this.ocx.MXQuery(ref ipDomain);
         }
 
         public virtual bool Ping(ref string address)
@@ -763,12 +763,12 @@ namespace AxEasy_Email_ActiveX
             // dataSize, dataMatch. Only address is copied back; the round-trip time, data size and
             // match flag the control writes are dropped.
             object[] parameters = new object[] { address, "", "", false };
-            bool flag = (bool) typeof(_cEmail).GetMethod("Ping").Invoke(this.ocx, parameters);
+            bool replied = (bool) typeof(_cEmail).GetMethod("Ping").Invoke(this.ocx, parameters);
             // Reflection writes by-ref results back into the parameters array rather than into the
             // caller's variable. This copy is what makes the ref on address behave like a real
             // ref.
             address = (string) parameters[0];
-            return flag;
+            return replied;
         }
 
         /// <summary>
@@ -855,11 +855,11 @@ namespace AxEasy_Email_ActiveX
             // strRTF is copied back to the caller, so any change the control makes to the options
             // value is lost.
             object[] parameters = new object[] { strRTF, "" };
-            string str = (string) typeof(_cEmail).GetMethod("crtf2html").Invoke(this.ocx, parameters);
+            string html = (string) typeof(_cEmail).GetMethod("crtf2html").Invoke(this.ocx, parameters);
             // Without this write-back, a change the control makes to strRTF would stay inside the
             // reflection array and never reach the caller.
             strRTF = (string) parameters[0];
-            return str;
+            return html;
         }
 
         public virtual string crtf2html(ref string strRTF, ref string strOptions)
