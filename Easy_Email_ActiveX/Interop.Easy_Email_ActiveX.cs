@@ -176,14 +176,10 @@ namespace Easy_Email_ActiveX
         /// </summary>
         private void Init()
         {
-            IConnectionPoint point = null;
-            Guid riid = new Guid(new byte[] { 
-                0x7b, 150, 80, 0xbb, 0xb7, 80, 30, 0x4c, 0x90, 0x95, 0x12, 0xdf, 0x7c, 220, 0x6d, 0x9c
-             });
+            Guid riid = typeof(__cEmail).GUID;
             // The Guid passed here is the IID of the outgoing interface whose connection point is
             // requested.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out point);
-            this.m_ConnectionPoint = (IConnectionPoint) point;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -205,11 +201,9 @@ namespace Easy_Email_ActiveX
                         this.Init();
                     }
                     __cEmail_SinkHelper helper = new __cEmail_SinkHelper();
-                    int cookie = 0;
                     // Advise runs before the delegate is stored. If Advise throws, nothing is
                     // added to the list and no cookie is kept.
-                    this.m_ConnectionPoint.Advise(helper, out cookie);
-                    helper.m_dwCookie = cookie;
+                    this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_ProgressDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -280,9 +274,7 @@ namespace Easy_Email_ActiveX
                         this.Init();
                     }
                     __cEmail_SinkHelper helper = new __cEmail_SinkHelper();
-                    int cookie = 0;
-                    this.m_ConnectionPoint.Advise(helper, out cookie);
-                    helper.m_dwCookie = cookie;
+                    this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_SendFailedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -340,9 +332,7 @@ namespace Easy_Email_ActiveX
                         this.Init();
                     }
                     __cEmail_SinkHelper helper = new __cEmail_SinkHelper();
-                    int cookie = 0;
-                    this.m_ConnectionPoint.Advise(helper, out cookie);
-                    helper.m_dwCookie = cookie;
+                    this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_SendSuccesfulDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -400,9 +390,7 @@ namespace Easy_Email_ActiveX
                         this.Init();
                     }
                     __cEmail_SinkHelper helper = new __cEmail_SinkHelper();
-                    int cookie = 0;
-                    this.m_ConnectionPoint.Advise(helper, out cookie);
-                    helper.m_dwCookie = cookie;
+                    this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_StatusDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -570,14 +558,14 @@ namespace Easy_Email_ActiveX
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(0x68030007), SpecialName]
-        void set_POP3Host([In, Out, MarshalAs(UnmanagedType.BStr)] ref string p0);
+        void set_POP3Host([In, Out, MarshalAs(UnmanagedType.BStr)] ref string host);
         [MethodImpl(MethodImplOptions.InternalCall)]
         [SpecialName, DispId(0x68030006)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string get_SMTPHost();
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(0x68030006), SpecialName]
-        void set_SMTPHost([In, Out, MarshalAs(UnmanagedType.BStr)] ref string p0);
+        void set_SMTPHost([In, Out, MarshalAs(UnmanagedType.BStr)] ref string host);
         [DispId(0x68030008)]
         string ReplyToAddress
         {

@@ -66,9 +66,9 @@ namespace Easy_Email_ActiveX
             return this.pop3Host;
         }
 
-        public void set_POP3Host(ref string p0)
+        public void set_POP3Host(ref string host)
         {
-            this.pop3Host = p0;
+            this.pop3Host = host;
         }
 
         public string get_SMTPHost()
@@ -76,9 +76,9 @@ namespace Easy_Email_ActiveX
             return this.smtpHost;
         }
 
-        public void set_SMTPHost(ref string p0)
+        public void set_SMTPHost(ref string host)
         {
-            this.smtpHost = p0;
+            this.smtpHost = host;
         }
 
         public int Init(ref string sKey)
